@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using Torribex.CTools.Models;
+
+
+namespace Torribex.CTools.Brres {
+    /// <summary>
+    /// One texture coordinate pair. Stored types 0 to 3 are fixed-point integers scaled by
+    /// 2^Divisor, and type 4 is a plain float.
+    /// </summary>
+    public class Mdl0Uv {
+        public Single U { get; set; }
+        public Single V { get; set; }
+
+
+
+        public Mdl0Uv() {
+        }
+
+
+        public Mdl0Uv(Matrix2x1 uv) {
+            U = uv.X;
+            V = uv.Y;
+        }
+
+
+        public Mdl0Uv(EndianBinaryReader reader, Mdl0UvGroup group) {
+            switch (group.Type) {
+                case 0x0: {
+                    // With divisor 8, a byte of 128 reads as 0.5, and unsigned bytes only reach
+                    // 255/256.
+                    U = reader.ReadByte() / (Single)Math.Pow(2.0, group.Divisor);
+                    V = reader.ReadByte() / (Single)Math.Pow(2.0, group.Divisor);
+                    break;
+                }
+
+                case 0x1: {
+                    // Signed types allow negative coordinates. For example, -64 with divisor 7
+                    // reads as -0.5.
+                    U = reader.ReadSByte() / (Single)Math.Pow(2.0, group.Divisor);
+                    V = reader.ReadSByte() / (Single)Math.Pow(2.0, group.Divisor);
+                    break;
+                }
+
+                case 0x2: {
+                    U = reader.ReadUInt16() / (Single)Math.Pow(2.0, group.Divisor);
+                    V = reader.ReadUInt16() / (Single)Math.Pow(2.0, group.Divisor);
+                    break;
+                }
+
+                case 0x3: {
+                    // With divisor 14, a value of 16384 reads as 1.0.
+                    U = reader.ReadInt16() / (Single)Math.Pow(2.0, group.Divisor);
+                    V = reader.ReadInt16() / (Single)Math.Pow(2.0, group.Divisor);
+                    break;
+                }
+
+                case 0x4: {
+                    // Floats are read as stored, and the divisor takes no part.
+                    U = reader.ReadSingle();
+                    V = reader.ReadSingle();
+                    break;
+                }
+
+                // Any type code outside 0 to 4 is rejected before anything is read.
+                default: throw new InvalidDataException();
+            }
+        }
+
+
+        /// <summary>
+        /// Same decoding as the group overload, for callers that hold the type and divisor
+        /// separately.
+        /// </summary>
+        public Mdl0Uv(EndianBinaryReader reader, Int32 type, Int32 divisor) {
+            switch (type) {
+                case 0x0: {
+                    U = reader.ReadByte() / (Single)Math.Pow(2.0, divisor);
+                    V = reader.ReadByte() / (Single)Math.Pow(2.0, divisor);
+                    break;
+                }
+
+                case 0x1: {
+                    U = reader.ReadSByte() / (Single)Math.Pow(2.0, divisor);
+                    V = reader.ReadSByte() / (Single)Math.Pow(2.0, divisor);
+                    break;
+                }
+
+                case 0x2: {
+                    U = reader.ReadUInt16() / (Single)Math.Pow(2.0, divisor);
+                    V = reader.ReadUInt16() / (Single)Math.Pow(2.0, divisor);
+                    break;
+                }
+
+                case 0x3: {
+                    U = reader.ReadInt16() / (Single)Math.Pow(2.0, divisor);
+                    V = reader.ReadInt16() / (Single)Math.Pow(2.0, divisor);
+                    break;
+                }
+
+                case 0x4: {
+                    U = reader.ReadSingle();
+                    V = reader.ReadSingle();
+                    break;
+                }
+
+                default: throw new InvalidDataException();
+            }
+        }
+
+
+        /// <summary>
+        /// For types 0 to 3 this reverses the reading constructor. The integer casts truncate
+        /// toward zero, so U = 0.999 with divisor 8 writes 255 (from 255.74), which reads back as
+        /// about 0.996. Values outside the target type's range are not clamped.
+        /// </summary>
+        public void Write(EndianBinaryWriter writer, Mdl0UvGroup group) {
+            switch (group.Type) {
+                case 0x0: {
+                    writer.Write((Byte)(U * Math.Pow(2.0, group.Divisor)));
+                    writer.Write((Byte)(V * Math.Pow(2.0, group.Divisor)));
+                    break;
+                }
+
+                case 0x1: {
+                    writer.Write((SByte)(U * Math.Pow(2.0, group.Divisor)));
+                    writer.Write((SByte)(V * Math.Pow(2.0, group.Divisor)));
+                    break;
+                }
+
+                case 0x2: {
+                    writer.Write((UInt16)(U * Math.Pow(2.0, group.Divisor)));
+                    writer.Write((UInt16)(V * Math.Pow(2.0, group.Divisor)));
+                    break;
+                }
+
+                case 0x3: {
+                    writer.Write((Int16)(U * Math.Pow(2.0, group.Divisor)));
+                    writer.Write((Int16)(V * Math.Pow(2.0, group.Divisor)));
+                    break;
+                }
+
+                case 0x4: {
+                    writer.Write((Single)(U * Math.Pow(2.0, group.Divisor)));
+                    writer.Write((Single)(V * Math.Pow(2.0, group.Divisor)));
+                    break;
+                }
+
+                default: throw new InvalidDataException();
+            }
+        }
+
+
+        public Matrix2x1 ToMatrix() { return new Matrix2x1(U, V); }
+    }
+}
