@@ -1,0 +1,15 @@
+namespace Torribex.CTools.Brres.ObjModel
+{
+	/// <summary>
+	/// The curve and surface types of the cstype command.
+	/// </summary>
+	public enum ModeObjCstype
+	{
+		none,
+		bmatrix,
+		bezier,
+		bspline,
+		cardinal,
+		taylor
+	}
+}

@@ -1,0 +1,55 @@
+namespace Torribex.CTools.Brres.ObjModel
+{
+	/// <summary>
+	/// The commands of an .obj file, numbered one past their place in ModeObjCommand.Commands; unknown is a name that is not a command.
+	/// </summary>
+	public enum ModelObjInstruction
+	{
+		unknown,
+		call,
+		scmp,
+		csh,
+		v,
+		vt,
+		vn,
+		vp,
+		cstype,
+		deg,
+		bmat,
+		step,
+		p,
+		l,
+		f,
+		curv,
+		curv2,
+		surf,
+		parm,
+		trim,
+		hole,
+		scrv,
+		sp,
+		end,
+		con,
+		g,
+		s,
+		mg,
+		o,
+		bevel,
+		c_interp,
+		d_interp,
+		lod,
+		maplib,
+		mtllib,
+		usemap,
+		usemtl,
+		shadow_obj,
+		trace_obj,
+		ctech,
+		stech,
+		bsp,
+		bzp,
+		cdc,
+		cdp,
+		res
+	}
+}
