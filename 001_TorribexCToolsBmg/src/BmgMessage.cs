@@ -109,8 +109,7 @@ namespace Torribex.CTools.Bmg
                 Id = 0;
             }
             Message = "";
-            // The new message is numbered one past the current count, not equal to it.
-            Index = file.Messages.Count + 1;
+            Index = file.Messages.Count;
         }
 
         static Encoding encoding = Encoding.BigEndianUnicode;
