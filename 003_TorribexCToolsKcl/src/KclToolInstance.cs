@@ -154,6 +154,12 @@ namespace Torribex.CTools.Kcl
                         {
                             return false;
                         }
+
+                        // The save runs in the background; the data is freed only once it is done.
+                        while (MainWindow.mainBackgroundWorker.IsBusy)
+                        {
+                            Application.DoEvents();
+                        }
                     }
                     else
                     {
@@ -427,7 +433,7 @@ namespace Torribex.CTools.Kcl
             Kcl.Changed = true;
         }
 
-        private void ImportObjWorker(object sender, DoWorkEventArgs e)
+        internal void ImportObjWorker(object sender, DoWorkEventArgs e)
         {
             MainWindow.mainBackgroundWorker.ReportProgress(0, Program.GetString("ProgressParsingFile"));
 
@@ -456,7 +462,7 @@ namespace Torribex.CTools.Kcl
             {
                 ModelObjInstruction instr = model.Data[i].Instruction;
 
-                if (instr == ModelObjInstruction.Vertex)
+                if (instr == ModelObjInstruction.v)
                 {
                     try
                     {
@@ -483,7 +489,7 @@ namespace Torribex.CTools.Kcl
                     // unmapped groups. They size the grid rebuilt at the end.
                     vertices[vertices.Count - 1].MinMax(minimum, maximum);
                 }
-                else if (instr == ModelObjInstruction.Normal)
+                else if (instr == ModelObjInstruction.vn)
                 {
                     try
                     {
@@ -504,7 +510,7 @@ namespace Torribex.CTools.Kcl
                         ));
                     }
                 }
-                else if (instr == ModelObjInstruction.Face)
+                else if (instr == ModelObjInstruction.f)
                 {
                     // Faces in groups the user gave no collision type are skipped entirely.
                     if (typeForm.Mapping.ContainsKey(material))
@@ -616,13 +622,13 @@ namespace Torribex.CTools.Kcl
                         points.Clear();
                     }
                 }
-                else if (instr == ModelObjInstruction.Group || instr == ModelObjInstruction.ObjectGroup)
+                else if (instr == ModelObjInstruction.g || instr == ModelObjInstruction.o)
                 {
                     // Group and object names both select the mapping key for the faces that
                     // follow.
                     material = model.Data[i].ArgumentString;
                 }
-                else if (instr == ModelObjInstruction.Material)
+                else if (instr == ModelObjInstruction.usemtl)
                 {
                     string materialName = model.Data[i].ArgumentString;
                 }
