@@ -29,5 +29,19 @@ namespace Torribex.CTools
 			this._createInstance = createInstance;
 			this._renderPreview = renderPreview;
 		}
+
+		/// <summary>
+		/// Opens an editor on the bytes of a file; it hands its saves to saveEvent and tells
+		/// closeEvent when the file closes.
+		/// </summary>
+		public EditorInstance CreateInstance(byte[] data, string name, EventHandler<SaveEventArgs> saveEvent, EventHandler closeEvent)
+		{
+			return this._createInstance(data, name, saveEvent, closeEvent);
+		}
+
+		public void RenderPreview(byte[] data, Graphics graphics)
+		{
+			this._renderPreview(data, graphics);
+		}
 	}
 }

@@ -8,20 +8,20 @@ namespace Torribex.CTools
 	public class NewFile
 	{
 		private readonly string _name;
-		private readonly string _fileName;
+		public string FileName { get; private set; }
 		private readonly string _description;
 		private readonly Icon _icon;
 		private readonly FileFormat _format;
-		private readonly byte[] _data;
+		public byte[] Data { get; private set; }
 
 		public NewFile(string name, string fileName, string description, Icon icon, FileFormat format, byte[] data)
 		{
 			this._name = name;
-			this._fileName = fileName;
+			this.FileName = fileName;
 			this._description = description;
 			this._icon = icon;
 			this._format = format;
-			this._data = data;
+			this.Data = data;
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Torribex.CTools
 		public string Description { get; private set; }
 		public string Author { get; private set; }
 		public Version Version { get; private set; }
-		public Icon Icon { get; private set; }
+		private readonly Icon _icon;
 		public ReadOnlyCollection<Editor> Editors { get; private set; }
 		public ReadOnlyCollection<FileFormat> Formats { get; private set; }
 		public ReadOnlyCollection<NewFile> NewFiles { get; private set; }
@@ -25,7 +25,7 @@ namespace Torribex.CTools
 			this.Description = description;
 			this.Author = author;
 			this.Version = version;
-			this.Icon = icon;
+			this._icon = icon;
 			this.Editors = editors;
 			this.Formats = formats;
 			this.NewFiles = newFiles;

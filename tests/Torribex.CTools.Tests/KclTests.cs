@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Torribex.CTools.Brres.ObjModel;
 using Torribex.CTools.Kcl;
 using Torribex.CTools.Kcl.Properties;
@@ -100,6 +102,44 @@ namespace Torribex.CTools.Tests
 				KclFile read = new KclFile(new MemoryStream(saved));
 				AssertSameFigures(kcl, read);
 				Assert.Equal(saved, Save(read));
+			}
+		}
+
+		[Fact]
+		public void HostScoresOnlyKclFiles()
+		{
+			FileFormat format = ToolInfo.Tool.Formats[0];
+
+			Assert.Equal(100, format.Match("Untitled.kcl", ToolInfo.Tool.NewFiles[0].Data, 0));
+			Assert.Equal(0, format.Match("a.kcl", new byte[] { 0, 0, 0, 0x3D }, 0));
+			Assert.Equal(0, format.Match("a.kcl", new byte[] { 0, 0, 0, 0x3C }, 1));
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void HostedSaveHandsTheBytesToTheHost(bool taken)
+		{
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			byte[] handed = null;
+			EditorInstance instance = ToolInfo.Tool.Editors[0].CreateInstance(ToolInfo.Tool.NewFiles[0].Data, "a.kcl", (sender, e) =>
+			{
+				handed = e.Data;
+				e.Saved = taken;
+			}, null);
+
+			using (KclToolInstance tool = Import((KclToolInstance)instance))
+			{
+				tool.Kcl.Changed = true;
+				tool.SaveBrres();
+				while (tool.MainWindow.mainBackgroundWorker.IsBusy)
+				{
+					Application.DoEvents();
+				}
+
+				Assert.Same(ToolInfo.Tool.Editors[0], instance.Editor);
+				Assert.Equal(Save(tool.Kcl), handed);
+				Assert.Equal(!taken, tool.Kcl.Changed);
 			}
 		}
 	}
