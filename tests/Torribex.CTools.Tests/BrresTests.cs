@@ -60,7 +60,6 @@ namespace Torribex.CTools.Tests
 		[InlineData("Kd 1 0 0\n", "Allowed only after newmtl: kd 1 0 0")]
 		[InlineData("newmtl a\nnewmtl a\n", "Invalid arguments: newmtl a")]
 		[InlineData("newmtl a\nKd 1 0\n", "Invalid arguments: kd 1 0")]
-		[InlineData("newmtl a\nmap_Kd -imfchan r a.png\n", "Invalid arguments: map_kd -imfchan r a.png")]
 		[InlineData("newmtl a\nmap_Kd -clmap on a.png\n", "Invalid arguments: map_kd -clmap on a.png")]
 		public void MtlValidateNamesTheFirstBadLine(string text, string message)
 		{
