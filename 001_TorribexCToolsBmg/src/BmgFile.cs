@@ -79,11 +79,13 @@ namespace Torribex.CTools.Bmg
         {
             _entries = new int[reader.ReadUInt16()][];
             // The entry size and a 32-bit value.
-            reader.ReadUInt16();
+            int entrySize = reader.ReadUInt16();
             reader.ReadInt32();
+            long entriesStart = reader.BaseStream.Position;
 
             for (int i = 0; i < _entries.Length; i++)
             {
+                reader.BaseStream.Seek(entriesStart + i * entrySize, SeekOrigin.Begin);
                 _entries[i] = new int[] { reader.ReadInt32(), reader.ReadByte(), reader.ReadByte(), reader.ReadUInt16() };
             }
         }

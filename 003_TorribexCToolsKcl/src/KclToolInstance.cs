@@ -661,7 +661,7 @@ namespace Torribex.CTools.Kcl
             Matrix3x1 combine = b - a;
             Matrix3x1 c_uu = combine.Normalise();
             Matrix3x1 c_vv = (c - a).Normalise();
-            normal = c_vv.Cross(c_uu);
+            normal = c_vv.Cross(c_uu).Normalise();
             Matrix3x1 c_ww = normal.Cross((c - b).Normalise());
 
             KclPlane polygon = new KclPlane();

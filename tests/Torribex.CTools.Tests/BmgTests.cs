@@ -23,13 +23,13 @@ namespace Torribex.CTools.Tests
 
 		/// <summary>
 		/// A BMG with two messages: one holding a control code, one a backslash. DAT1 starts with
-		/// an empty string, as offset 0 marks a message with no text.
+		/// an empty string, as offset 0 marks a message with no text. The INF1 entries are 12 bytes.
 		/// </summary>
 		private static BmgFile ReadFile()
 		{
 			byte[] first = Text("A").Concat(ControlCode).Concat(Text("B")).ToArray();
 			byte[] second = Text("C\\D");
-			byte[] file = Section("INF1", BrresTests.Bytes(0x00020008, 0, 2, 0x01020003), BrresTests.Bytes(first.Length + 4, unchecked((int)0xFF000000)))
+			byte[] file = Section("INF1", BrresTests.Bytes(0x0002000C, 0, 2, 0x01020003, -1, first.Length + 4, unchecked((int)0xFF000000), -1))
 				.Concat(Section("FLW1", new byte[8]))
 				.Concat(Section("DAT1", new byte[2], first, new byte[2], second, new byte[2]))
 				.Concat(Section("MID1", BrresTests.Bytes(0x00021000, 0, 5, 9)))

@@ -26,6 +26,7 @@ namespace Torribex.CTools.Tests
 		[InlineData("v 0 0 0\nf 1 2 1\n", "Invalid arguments: f 1 2 1")]
 		[InlineData("v 0 0 0\nv 0 1 0\nf 1 -3 2\n", "Invalid arguments: f 1 -3 2")]
 		[InlineData("v 0 0 0\nv 0 1 0\nf 1/1 2/1\n", "Invalid arguments: f 1/1 2/1")]
+		[InlineData("v 0 0 0\nv 0 1 0\nv 1 0 0\nf 1 2\n", "Invalid arguments: f 1 2")]
 		[InlineData("v 0 0\n", "Invalid arguments: v 0 0")]
 		[InlineData("vv 0 0 0\n", "Unknown command: vv 0 0 0")]
 		[InlineData("parm u 0 1\n", "Allowed only inside a curve or surface: parm u 0 1")]

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Windows.Forms;
 using Torribex.CTools.Brres.ObjModel;
 using Torribex.CTools.Kcl;
 using Torribex.CTools.Kcl.Properties;
+using Torribex.CTools.Models;
 using Xunit;
 
 namespace Torribex.CTools.Tests
@@ -66,12 +68,13 @@ namespace Torribex.CTools.Tests
 
 		/// <summary>
 		/// Two triangles under "floor", which is given a type, and one under "wall", which is not.
+		/// The second floor triangle has no right angle.
 		/// </summary>
 		internal static KclToolInstance Import(KclToolInstance tool)
 		{
 			FormObjImporter objForm = new FormObjImporter();
 			objForm.Path = "model.obj";
-			objForm.Model = new ModelObj("v 0 0 0\nv 1000 0 0\nv 0 0 1000\nv 1000 0 1000\nv 0 1000 0\nvn 0 1 0\ng floor\nf 1//1 3//1 2//1\nf 2//1 3//1 4//1\ng wall\nf 1 2 5\n");
+			objForm.Model = new ModelObj("v 0 0 0\nv 1000 0 0\nv 0 0 1000\nv 500 0 1000\nv 0 1000 0\nvn 0 1 0\ng floor\nf 1//1 3//1 2//1\nf 2//1 3//1 4//1\ng wall\nf 1 2 5\n");
 			objForm.ScaleValue = 2;
 			objForm.CullAutomatic = true;
 			FormPolygonType typeForm = new FormPolygonType(objForm.Model, "model");
@@ -94,6 +97,12 @@ namespace Torribex.CTools.Tests
 				Assert.Equal(2, kcl.PlanarData.Count);
 				Assert.All(kcl.PlanarData, plane => Assert.Equal(0x1A, plane.CollisionType));
 				Assert.Equal(2000, kcl.VertexData.Max(vertex => vertex.Z));
+				Assert.All(kcl.PlanarData, plane => Assert.Equal(1, kcl.NormalData[plane.DirectionIndex].Dot(kcl.NormalData[plane.DirectionIndex]), 4));
+				// Length is the distance from the plane's vertex to the opposite edge.
+				Assert.True(new Matrix3x1(2000, 0, 0).Equals(kcl.VertexData[kcl.PlanarData[0].VertexIndex]));
+				Assert.Equal(2000, kcl.PlanarData[0].Length, 2);
+				Assert.True(new Matrix3x1(1000, 0, 2000).Equals(kcl.VertexData[kcl.PlanarData[1].VertexIndex]));
+				Assert.Equal(1000 / Math.Sqrt(2), kcl.PlanarData[1].Length, 2);
 				Assert.Equal(-1, kcl.Size);
 				Assert.True(kcl.OctreeData.LeafCount >= 8);
 				Assert.Equal(2, kcl.OctreeData.LargestLeaf);

@@ -339,7 +339,7 @@ namespace Torribex.CTools.Brres.ObjModel
 					return AllSplitIntegersOrEmpty( arguments, 2 );
 					
 				case ModelObjInstruction.f:
-					if ( arguments.Count < 2 )
+					if ( arguments.Count < 3 )
 					{
 						return false;
 					}
