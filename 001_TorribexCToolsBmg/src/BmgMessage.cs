@@ -84,8 +84,8 @@ namespace Torribex.CTools.Bmg
             }
 
             int binaryLength;
-            // Decoding stops at the first UTF-16 null pair, so binaryLength excludes the
-            // terminator; the copy below takes exactly the bytes that were read.
+            // Decoding stops at the first UTF-16 null pair, and binaryLength counts that
+            // terminator too, as ToBinary always writes one.
             _message = FromBinary(file.Dat1.Data, file.Inf1[index][0], out binaryLength);
             _binary = new byte[binaryLength];
 
@@ -226,7 +226,7 @@ namespace Torribex.CTools.Bmg
                             i += 5;
                         }
 
-                        else if (value.Length >= i + 3 && byte.TryParse(value.Substring(i + 1, 2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out numBytes) && (value.Length >= i + 1 + ((numBytes - 2) * 2))) // \##...
+                        else if (value.Length >= i + 3 && byte.TryParse(value.Substring(i + 1, 2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out numBytes) && numBytes >= 3 && (value.Length >= i + 1 + ((numBytes - 2) * 2))) // \##...
                         {
                             bytes = new byte[numBytes];
 
@@ -317,6 +317,10 @@ namespace Torribex.CTools.Bmg
                 {
                     ReplaceSequences(binary, ref index, result, ref pos);
                 }
+            }
+            if (index + 1 < binary.Length && binary[index] == 0 && binary[index + 1] == 0)
+            {
+                index += 2;
             }
             binaryLength = index - tempIndex;
             return new string(result, 0, pos);

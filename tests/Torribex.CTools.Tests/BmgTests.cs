@@ -50,7 +50,7 @@ namespace Torribex.CTools.Tests
 			Assert.Equal("A\\x0102B", file.Messages[0].Message);
 			Assert.Equal("C\\\\D", file.Messages[1].Message);
 			Assert.Equal(new[] { 2, 1, 2, 3 }, file.Messages[0].Data);
-			Assert.Equal(Text("A").Concat(ControlCode).Concat(Text("B")), file.Messages[0].Binary);
+			Assert.Equal(Text("A").Concat(ControlCode).Concat(Text("B")).Concat(new byte[2]), file.Messages[0].Binary);
 		}
 
 		[Fact]
@@ -62,7 +62,7 @@ namespace Torribex.CTools.Tests
 			{
 				byte[] binary = message.Binary;
 				message.Message = message.Message;
-				Assert.Equal(binary.Concat(new byte[2]), message.Binary);
+				Assert.Equal(binary, message.Binary);
 			}
 		}
 
@@ -83,6 +83,7 @@ namespace Torribex.CTools.Tests
 		[Theory]
 		[InlineData("a\\zb", "a\\zb\0")]
 		[InlineData("a\\", "a\\\0")]
+		[InlineData("a\\01b", "a\\01b\0")]
 		[InlineData("1\r\n2\r3", "1\n2\n3\0")]
 		public void TextOutsideTheSequencesStaysLiteral(string text, string stored)
 		{
