@@ -56,7 +56,7 @@ namespace Torribex.CTools.Brres
 			this.IndexGroup.Write(writer);
 
 			// Keeps exactly one more index entry than colour entries, because slot 0 is not tied
-			// to an entry. Extra entries are removed from the front.
+			// to an entry. Extra entries are removed from the end, so the root stays.
 			while(this.IndexGroup.Entries.Count != Entries.Count + 1)
 			{
 				if(this.IndexGroup.Entries.Count < Entries.Count + 1)
@@ -65,7 +65,7 @@ namespace Torribex.CTools.Brres
 				}
 				else
 				{
-					this.IndexGroup.Entries.RemoveAt(0);
+					this.IndexGroup.Entries.RemoveAt(this.IndexGroup.Entries.Count - 1);
 				}
 			}
 

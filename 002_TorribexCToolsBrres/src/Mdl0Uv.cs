@@ -110,7 +110,7 @@ namespace Torribex.CTools.Brres {
 
 
         /// <summary>
-        /// For types 0 to 3 this reverses the reading constructor. The integer casts truncate
+        /// This reverses the reading constructor, floats as they are. The integer casts truncate
         /// toward zero, so U = 0.999 with divisor 8 writes 255 (from 255.74), which reads back as
         /// about 0.996. Values outside the target type's range are not clamped.
         /// </summary>
@@ -141,8 +141,8 @@ namespace Torribex.CTools.Brres {
                 }
 
                 case 0x4: {
-                    writer.Write((Single)(U * Math.Pow(2.0, group.Divisor)));
-                    writer.Write((Single)(V * Math.Pow(2.0, group.Divisor)));
+                    writer.Write(U);
+                    writer.Write(V);
                     break;
                 }
 

@@ -131,7 +131,7 @@ namespace Torribex.CTools.Brres
 
         /// <summary>
         /// Writes X, Y, Z in that order, using the group's type and Divisor. This is the inverse of
-        /// the reading constructors for the integer formats.
+        /// the reading constructors, and floats are written unscaled as they are read.
         /// </summary>
         public void Write(EndianBinaryWriter writer, Mdl0VertexGroup group)
         {
@@ -176,9 +176,9 @@ namespace Torribex.CTools.Brres
 
                 case (int)Mdl0VertexFormat.Float:
 
-                    writer.Write((float)(X * (Math.Pow(2, group.Divisor))));
-                    writer.Write((float)(Y * (Math.Pow(2, group.Divisor))));
-                    writer.Write((float)(Z * (Math.Pow(2, group.Divisor))));
+                    writer.Write(X);
+                    writer.Write(Y);
+                    writer.Write(Z);
                     break;
 
                 default:

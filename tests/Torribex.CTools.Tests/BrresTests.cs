@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Torribex.CTools.Brres;
 using Torribex.CTools.Brres.ObjModel;
 using Xunit;
@@ -29,6 +31,7 @@ namespace Torribex.CTools.Tests
 		[InlineData("v 0 0 0\nv 0 1 0\nv 1 0 0\nf 1 2\n", "Invalid arguments: f 1 2")]
 		[InlineData("v 0 0\n", "Invalid arguments: v 0 0")]
 		[InlineData("vv 0 0 0\n", "Unknown command: vv 0 0 0")]
+		[InlineData("scmp\n", "Invalid arguments: scmp ")]
 		[InlineData("parm u 0 1\n", "Allowed only inside a curve or surface: parm u 0 1")]
 		[InlineData("cstype bezier\nstep 1\n", "This command needs the curve type bmatrix: step 1")]
 		[InlineData("cstype bmatrix\ndeg 1\nbmat u 1 0 0\n", "The matrix does not fit the degree: bmat u 1 0 0")]
@@ -43,7 +46,23 @@ namespace Torribex.CTools.Tests
 		[Fact]
 		public void ObjValidateAcceptsCurvesInsideTheirContext()
 		{
-			Assert.True(new ModelObj("cstype bmatrix\ndeg 1\nbmat u 1 0 0 1\nvp 0 0\nvp 1 0\ncurv2 1 2\nparm u 0 0.5 1\nend\nlod 100\n").Validate());
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				// The decimal point reads the same where the comma is the decimal mark.
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				Assert.True(new ModelObj("cstype bmatrix\ndeg 1\nbmat u 1 0 0 1\nvp 0 0\nvp 1 0\ncurv2 1 2\nparm u 0 0.5 1\nend\nlod 100\n").Validate());
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
+		public void ObjValidateAcceptsStatementsWithTheirArgument()
+		{
+			Assert.True(new ModelObj("scmp a.cmp\ncsh ls\nshadow_obj a.obj\n").Validate());
 		}
 
 		[Fact]
@@ -129,6 +148,20 @@ namespace Torribex.CTools.Tests
 		}
 
 		[Fact]
+		public void Clr0SectionKeepsTheRootWhenAnEntryIsRemoved()
+		{
+			EndianBinaryReader reader = new EndianBinaryReader(new MemoryStream(Clr0Bytes()));
+			Clr0Section section = new Clr0Section(reader, new BrresCommonSectionHeader(reader));
+			section.Entries.RemoveAt(0);
+
+			reader = new EndianBinaryReader(new MemoryStream(WriteSection(section)));
+			Clr0Section read = new Clr0Section(reader, new BrresCommonSectionHeader(reader));
+
+			Assert.Empty(read.Entries);
+			Assert.Equal(0xFFFF, read.IndexGroup.Entries.Single().Id);
+		}
+
+		[Fact]
 		public void UnknownSectionWritesBackItsBytes()
 		{
 			byte[] data = Bytes(0x4D444C30, 0x18, 11, 0, 0x01020304, 0x05060708);
@@ -162,7 +195,7 @@ namespace Torribex.CTools.Tests
 		[InlineData(Mdl0VertexFormat.SignedByte, 7, new byte[] { 0xC0, 0x40, 0x00 }, -0.5f, 0.5f, 0f)]
 		[InlineData(Mdl0VertexFormat.UnsignedShort, 8, new byte[] { 0x01, 0x80, 0xFF, 0xFF, 0, 0 }, 1.5f, 255.99609375f, 0f)]
 		[InlineData(Mdl0VertexFormat.SignedShort, 14, new byte[] { 0x40, 0x00, 0xC0, 0x00, 0x20, 0x00 }, 1f, -1f, 0.5f)]
-		[InlineData(Mdl0VertexFormat.Float, 0, new byte[] { 0x3F, 0x80, 0, 0, 0xC0, 0, 0, 0, 0, 0, 0, 0 }, 1f, -2f, 0f)]
+		[InlineData(Mdl0VertexFormat.Float, 3, new byte[] { 0x3F, 0x80, 0, 0, 0xC0, 0, 0, 0, 0, 0, 0, 0 }, 1f, -2f, 0f)]
 		public void Mdl0VertexAndUvDecodeAndEncodeEachFormat(Mdl0VertexFormat format, int divisor, byte[] data, float x, float y, float z)
 		{
 			Mdl0VertexGroup group = new Mdl0VertexGroup { Type = (int)format, Divisor = divisor };

@@ -156,13 +156,13 @@ namespace Torribex.CTools.Brres.ObjModel
 			this.ArgumentString = argumentString;
 		}
 		/// <summary>
-		/// Splits only at the first space: "Kd 1 0.5 0 # red" gives name "kd" and arguments "1 0.5
-		/// 0". A line with no space becomes all name and empty arguments.
+		/// Splits only at the first space or tab: "Kd 1 0.5 0 # red" gives name "kd" and arguments
+		/// "1 0.5 0". A line with neither becomes all name and empty arguments.
 		/// </summary>
 		private static void FromLine(string line, out string Name, out string ArgumentString)
 		{
 			line = MaterialMtlCommand.CleanLine(line);
-			int index = line.IndexOf(' ');
+			int index = line.IndexOfAny(MaterialMtlCommand.WhiteSpace);
 			if(index == -1)
 			{
 				index = line.Length;
@@ -181,7 +181,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		{
 			for(int i = 0; i < MaterialMtlCommand.NewLine.Length; i++)
 			{
-				line.Replace(MaterialMtlCommand.NewLine[i], "");
+				line = line.Replace(MaterialMtlCommand.NewLine[i], "");
 			}
 			// Everything from the first '#' on is dropped; a line that starts with '#' becomes
 			// empty.

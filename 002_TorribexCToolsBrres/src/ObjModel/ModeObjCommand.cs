@@ -166,13 +166,12 @@ namespace Torribex.CTools.Brres.ObjModel
 			// Comments are removed before the split, so a '#' can never become part of the name.
 			line = CleanLine( line );
 			
-			// Only the first space separates the name from the arguments. A tab does not act as a
-			// separator here.
-			int argumentIndex = line.IndexOf( ' ' );
+			// Only the first space or tab separates the name from the arguments.
+			int argumentIndex = line.IndexOfAny( WhiteSpace );
 			
 			if ( argumentIndex == -1 )
 			{
-				// With no space at all, the whole line is the name and the arguments are empty.
+				// With no space or tab at all, the whole line is the name and the arguments are empty.
 				argumentIndex = line.Length;
 			}
 			
@@ -198,7 +197,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		{
 			for ( int i = 0; i < NewLine.Length; i++ )
 			{
-				line.Replace( NewLine[ i ], "" );
+				line = line.Replace( NewLine[ i ], "" );
 			}
 			
 			// Everything from the first '#' onward is dropped. A line that starts with '#' becomes
@@ -231,10 +230,10 @@ namespace Torribex.CTools.Brres.ObjModel
 					return ( arguments[ 0 ].EndsWith( ".obj", StringComparison.OrdinalIgnoreCase ) || arguments[ 0 ].EndsWith( ".mod", StringComparison.OrdinalIgnoreCase ) );
 
 				case ModelObjInstruction.scmp:
-					return arguments.Count < 1;
+					return arguments.Count >= 1;
 
 				case ModelObjInstruction.csh:
-					return arguments.Count < 1;
+					return arguments.Count >= 1;
 
 				case ModelObjInstruction.v:
 					if ( arguments.Count != 3 && arguments.Count != 4 )
@@ -476,6 +475,7 @@ namespace Torribex.CTools.Brres.ObjModel
 					
 				case ModelObjInstruction.usemap:
 				case ModelObjInstruction.usemtl:
+				case ModelObjInstruction.shadow_obj:
 				case ModelObjInstruction.trace_obj:
 					return arguments.Count > 0;
 					

@@ -325,9 +325,9 @@ namespace Torribex.CTools.Brres.ObjModel {
             }
             // Arguments[0] is skipped. The values from Arguments[1] on must never decrease, and
             // equal neighbours are allowed.
-            previous = float.Parse(command.Arguments[1]);
+            previous = float.Parse(command.Arguments[1], System.Globalization.CultureInfo.InvariantCulture);
             for (position = 2; position < command.Arguments.Count; position++) {
-              current = float.Parse(command.Arguments[position]);
+              current = float.Parse(command.Arguments[position], System.Globalization.CultureInfo.InvariantCulture);
               if (current < previous) {
                 error = Torribex.CTools.Brres.Program.GetString("ObjErrorCommandArgument", command.Line);
                 return false;

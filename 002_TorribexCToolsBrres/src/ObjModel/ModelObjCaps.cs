@@ -155,10 +155,10 @@ namespace Torribex.CTools.Brres.ObjModel {
                         // trimmed only when a prefix was removed.
                         if (info.StartsWith("rat", StringComparison.OrdinalIgnoreCase)) info = info.Substring(3).Trim();
                         // The division treats CsTypes as two entries per type, with enum values
-                        // starting at 1. Index 4 or 5 gives 1 + 2 = 3. An unmatched name gives -1,
-                        // and -1 / 2 truncates to 0, the same value as indices 0 and 1. IndexOf
-                        // compares names case-sensitively.
-                        switch ((ModeObjCstype)(1 + Array.IndexOf(ModeObjCommand.CsTypes, info) / 2)) {
+                        // starting at 1. Index 4 or 5 gives (4 + 2) / 2 = 3. An unmatched name gives
+                        // -1, and (-1 + 2) / 2 = 0, none, which sets no flag. IndexOf compares names
+                        // case-sensitively.
+                        switch ((ModeObjCstype)((Array.IndexOf(ModeObjCommand.CsTypes, info) + 2) / 2)) {
                             case ModeObjCstype.bezier: { RequiresCstypeBezier = true; break; }
                             case ModeObjCstype.bmatrix: { RequiresCstypeBmatrix = true; break; }
                             case ModeObjCstype.bspline: { RequiresCstypeBspline = true; break; }
