@@ -168,6 +168,10 @@ namespace Torribex.CTools.Kcl
                 return;
             }
 
+            // Planes are stored one up in 16 bits, so more than 65535 fail instead of wrapping.
+            if (this.PlanarData.Count > ushort.MaxValue)
+                throw new InvalidOperationException();
+
             this.OctreeData.Dispose();
             this.OctreeData = new KclOctreeNode();
             for (ushort x = 0; x < this.PlanarData.Count; x++)

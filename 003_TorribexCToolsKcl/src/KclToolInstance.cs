@@ -160,6 +160,12 @@ namespace Torribex.CTools.Kcl
                         {
                             Application.DoEvents();
                         }
+
+                        // A save that failed or was refused leaves Changed set, and the file open.
+                        if (Kcl.Changed)
+                        {
+                            return false;
+                        }
                     }
                     else
                     {

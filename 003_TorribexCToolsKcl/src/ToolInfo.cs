@@ -76,7 +76,10 @@ namespace Torribex.CTools.Kcl
         private static void RenderPreview(byte[] data, Graphics graphics)
         {
             // The preview shows only the format description; data is never read.
-            graphics.DrawString(Program.GetString("FormatDescriptionKcl"), new Font("Courier New", 8), Brushes.Black, new Point(2, 2));
+            using (Font font = new Font("Courier New", 8))
+            {
+                graphics.DrawString(Program.GetString("FormatDescriptionKcl"), font, Brushes.Black, new Point(2, 2));
+            }
         }
     }
 }

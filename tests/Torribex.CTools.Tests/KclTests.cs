@@ -115,6 +115,18 @@ namespace Torribex.CTools.Tests
 		}
 
 		[Fact]
+		public void GridOfMorePlanesThanSixteenBitsHoldIsRefused()
+		{
+			KclFile kcl = new KclFile(new MemoryStream(Resources.FormatNewKcl));
+			for (int i = 0; i <= ushort.MaxValue; i++)
+			{
+				kcl.PlanarData.Add(new KclPlane());
+			}
+
+			Assert.Throws<InvalidOperationException>(() => kcl.RegenerateGrid(IgnoreProgress, new Matrix3x1(0), new Matrix3x1(1000)));
+		}
+
+		[Fact]
 		public void HostScoresOnlyKclFiles()
 		{
 			FileFormat format = ToolInfo.Tool.Formats[0];
