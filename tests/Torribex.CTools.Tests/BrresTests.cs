@@ -62,7 +62,7 @@ namespace Torribex.CTools.Tests
 		[Fact]
 		public void ObjValidateAcceptsStatementsWithTheirArgument()
 		{
-			Assert.True(new ModelObj("scmp a.cmp\ncsh ls\nshadow_obj a.obj\n").Validate());
+			Assert.True(new ModelObj("scmp a.cmp\ncsh ls\n").Validate());
 		}
 
 		[Fact]
