@@ -138,6 +138,7 @@ namespace Torribex.CTools.Bmg
             {
                 // The terminator is appended before the scan so the loop emits it too, and so
                 // every "\\" check on the final character still has a following char to compare.
+                // The length checks below use ">" so that no sequence takes the terminator in.
                 value += '\0';
 
                 for (int i = 0; i < value.Length; i++)
@@ -152,7 +153,7 @@ namespace Torribex.CTools.Bmg
                             output.Write(bytes, 0, bytes.Length);
                         }
 
-                        else if (value[i + 1] == 'x' && value.Length >= i + 6) // \x####
+                        else if (value[i + 1] == 'x' && value.Length > i + 6) // \x####
                         {
                             // Control codes are written as a UTF-16 0x001A char, a total length
                             // byte, then a type byte; "\x" fixes the length at 8 with type 1 and
@@ -172,7 +173,7 @@ namespace Torribex.CTools.Bmg
                             i += 5;
                         }
 
-                        else if (value[i + 1] == 'q' && value.Length >= i + 14) // \q#########
+                        else if (value[i + 1] == 'q' && value.Length > i + 14) // \q#########
                         {
                             // "\q" carries six hex pairs into bytes 4 to 9, giving a 10-byte code
                             // of type 2.
@@ -192,7 +193,7 @@ namespace Torribex.CTools.Bmg
                             i += 13;
                         }
 
-                        else if (value[i + 1] == 'p' && value.Length >= i + 10) // \p######
+                        else if (value[i + 1] == 'p' && value.Length > i + 10) // \p######
                         {
                             // "\p" carries four hex pairs into bytes 4 to 7, giving an 8-byte code
                             // of type 2.
@@ -210,7 +211,7 @@ namespace Torribex.CTools.Bmg
                             i += 9;
                         }
 
-                        else if (value[i + 1] == 's' && value.Length >= i + 6) // \s####
+                        else if (value[i + 1] == 's' && value.Length > i + 6) // \s####
                         {
                             // "\s" carries two hex pairs into bytes 4 and 5, giving a 6-byte code
                             // of type 2.
@@ -226,7 +227,7 @@ namespace Torribex.CTools.Bmg
                             i += 5;
                         }
 
-                        else if (value.Length >= i + 3 && byte.TryParse(value.Substring(i + 1, 2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out numBytes) && numBytes >= 3 && (value.Length >= i + 1 + ((numBytes - 2) * 2))) // \##...
+                        else if (value.Length > i + 3 && byte.TryParse(value.Substring(i + 1, 2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out numBytes) && numBytes >= 3 && (value.Length > i + 1 + ((numBytes - 2) * 2))) // \##...
                         {
                             bytes = new byte[numBytes];
 

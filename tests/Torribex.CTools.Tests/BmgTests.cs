@@ -84,6 +84,8 @@ namespace Torribex.CTools.Tests
 		[InlineData("a\\zb", "a\\zb\0")]
 		[InlineData("a\\", "a\\\0")]
 		[InlineData("a\\01b", "a\\01b\0")]
+		[InlineData("a\\x123", "a\\x123\0")]
+		[InlineData("a\\041", "a\\041\0")]
 		[InlineData("1\r\n2\r3", "1\n2\n3\0")]
 		public void TextOutsideTheSequencesStaysLiteral(string text, string stored)
 		{
