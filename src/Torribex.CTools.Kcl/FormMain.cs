@@ -108,7 +108,7 @@ namespace Torribex.CTools.Kcl {
         }
 
         private void saveToolStripMenuItem_Click (object sender, EventArgs e) {
-            this.Instance.SaveBrres();
+            this.Instance.Save();
             UpdateInterface();
         }
 

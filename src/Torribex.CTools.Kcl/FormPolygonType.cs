@@ -19,7 +19,7 @@ namespace Torribex.CTools.Kcl {
 
             List<string> names = new List<string>();
             names.Add(defaultName);
-            foreach (ModeObjCommand command in model.Data) {
+            foreach (ModelObjCommand command in model.Data) {
                 if ((command.Instruction == ModelObjInstruction.g || command.Instruction == ModelObjInstruction.o) && !names.Contains(command.ArgumentString))
                     names.Add(command.ArgumentString);
             }

@@ -202,7 +202,7 @@ namespace Torribex.CTools.Kcl
             path = null;
         }
 
-        internal bool SaveBrres()
+        internal bool Save()
         {
             return (IsEditor ? SaveEditor() : SaveFile());
         }

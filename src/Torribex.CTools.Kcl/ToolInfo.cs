@@ -25,7 +25,7 @@ namespace Torribex.CTools.Kcl
         {
             ReadOnlyCollection<FileFormat> formats = GetFormats();
 
-            // GetEditors runs here, so kclTool is set before CreateInstance can be called.
+            // GetEditors runs here, so kclEditor is set before CreateInstance can be called.
             _tool = new Tool("KCL Editor", Program.GetString("AssemblyDescription"), "Caltetro", new Version(1, 0, 0, 0), Resources.ApplicationIcon, GetEditors(formats), formats, GetNewFiles(formats));
         }
 
@@ -37,13 +37,13 @@ namespace Torribex.CTools.Kcl
             });
         }
 
-        static Editor kclTool;
+        static Editor kclEditor;
 
         private static ReadOnlyCollection<Editor> GetEditors(ReadOnlyCollection<FileFormat> formats)
         {
             return new ReadOnlyCollection<Editor>(new Editor[]
             {
-                kclTool = new Editor("KCL Editor", Program.GetString("AssemblyDescription"), "Caltetro", new Version(1, 0, 0, 0), Resources.ApplicationIcon, formats, CreateInstance, RenderPreview)
+                kclEditor = new Editor("KCL Editor", Program.GetString("AssemblyDescription"), "Caltetro", new Version(1, 0, 0, 0), Resources.ApplicationIcon, formats, CreateInstance, RenderPreview)
             });
         }
 
@@ -70,7 +70,7 @@ namespace Torribex.CTools.Kcl
 
         private static EditorInstance CreateInstance(byte[] data, string name, EventHandler<SaveEventArgs> saveEvent, EventHandler closeEvent)
         {
-            return new KclToolInstance(data, name, kclTool, saveEvent, closeEvent);
+            return new KclToolInstance(data, name, kclEditor, saveEvent, closeEvent);
         }
 
         private static void RenderPreview(byte[] data, Graphics graphics)

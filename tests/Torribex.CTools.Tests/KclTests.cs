@@ -152,7 +152,7 @@ namespace Torribex.CTools.Tests
 			using (KclToolInstance tool = Import((KclToolInstance)instance))
 			{
 				tool.Kcl.Changed = true;
-				tool.SaveBrres();
+				tool.Save();
 				while (tool.MainWindow.mainBackgroundWorker.IsBusy)
 				{
 					Application.DoEvents();

@@ -7,7 +7,7 @@ namespace Torribex.CTools.Brres.ObjModel {
     /// <summary>
     /// Contains a list of every command in the .obj data
     /// </summary>
-    public System.Collections.ObjectModel.Collection<ModeObjCommand> Data { get;  private set; }
+    public System.Collections.ObjectModel.Collection<ModelObjCommand> Data { get;  private set; }
 
     /// <summary>
     /// Initializes a new instance of the ModelObj class using the .obj data
@@ -16,8 +16,8 @@ namespace Torribex.CTools.Brres.ObjModel {
     public ModelObj(string data) {
       // Every command from Dissasemble is copied first. Entries with neither a name nor arguments,
       // such as blank lines, are then dropped.
-      this.Data = new System.Collections.ObjectModel.Collection<Torribex.CTools.Brres.ObjModel.ModeObjCommand>();
-      foreach (var command in Torribex.CTools.Brres.ObjModel.ModeObjCommand.Dissasemble(data)) {
+      this.Data = new System.Collections.ObjectModel.Collection<Torribex.CTools.Brres.ObjModel.ModelObjCommand>();
+      foreach (var command in Torribex.CTools.Brres.ObjModel.ModelObjCommand.Dissasemble(data)) {
           this.Data.Add(command);
       }
       {
@@ -49,7 +49,7 @@ namespace Torribex.CTools.Brres.ObjModel {
       int limit = 0;
       int position = 0;
       int component = 0;
-      Torribex.CTools.Brres.ObjModel.ModeObjCstype cstype = Torribex.CTools.Brres.ObjModel.ModeObjCstype.none;
+      Torribex.CTools.Brres.ObjModel.ModelObjCstype cstype = Torribex.CTools.Brres.ObjModel.ModelObjCstype.none;
       float previous = 0.0F;
       float current = 0.0F;
       // These counts only grow as matching commands are read. An index is therefore checked
@@ -98,12 +98,12 @@ namespace Torribex.CTools.Brres.ObjModel {
             }
             // Each pair of neighbouring entries in CsTypes maps to one enum value, offset by one.
             // For example, index 4 or 5 gives value 3.
-            cstype = ((Torribex.CTools.Brres.ObjModel.ModeObjCstype)(1 + (System.Array.IndexOf(Torribex.CTools.Brres.ObjModel.ModeObjCommand.CsTypes, cstypeName) / 2)));
+            cstype = ((Torribex.CTools.Brres.ObjModel.ModelObjCstype)(1 + (System.Array.IndexOf(Torribex.CTools.Brres.ObjModel.ModelObjCommand.CsTypes, cstypeName) / 2)));
             break;
           case Torribex.CTools.Brres.ObjModel.ModelObjInstruction.deg:
             // For cardinal, both degrees are forced to 3 whatever the arguments say. For every
             // other type, the second degree only changes when a second argument is given.
-            if (cstype != Torribex.CTools.Brres.ObjModel.ModeObjCstype.cardinal) {
+            if (cstype != Torribex.CTools.Brres.ObjModel.ModelObjCstype.cardinal) {
               degU = int.Parse(command.Arguments[0]);
               if (command.Arguments.Count > 1) {
                 degV = int.Parse(command.Arguments[1]);
@@ -114,7 +114,7 @@ namespace Torribex.CTools.Brres.ObjModel {
             }
             break;
           case Torribex.CTools.Brres.ObjModel.ModelObjInstruction.bmat:
-            if (cstype != Torribex.CTools.Brres.ObjModel.ModeObjCstype.bmatrix) {
+            if (cstype != Torribex.CTools.Brres.ObjModel.ModelObjCstype.bmatrix) {
               error = Torribex.CTools.Brres.Program.GetString("ObjErrorCstype", command.Line, "bmatrix");
               return false;
             }
@@ -133,7 +133,7 @@ namespace Torribex.CTools.Brres.ObjModel {
             }
             break;
           case Torribex.CTools.Brres.ObjModel.ModelObjInstruction.step:
-            if (cstype != Torribex.CTools.Brres.ObjModel.ModeObjCstype.bmatrix) {
+            if (cstype != Torribex.CTools.Brres.ObjModel.ModelObjCstype.bmatrix) {
               error = Torribex.CTools.Brres.Program.GetString("ObjErrorCstype", command.Line, "bmatrix");
               return false;
             }
@@ -164,7 +164,7 @@ namespace Torribex.CTools.Brres.ObjModel {
               position = 0;
               // Each argument has the form v/vt. The first part is checked against vertices and
               // the second against texture coordinates. Empty parts are not checked.
-              foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModeObjCommand.Slash, System.StringSplitOptions.None)) {
+              foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModelObjCommand.Slash, System.StringSplitOptions.None)) {
                 if (position == 0) {
                   limit = vertexCount;
                 } else {
@@ -197,7 +197,7 @@ namespace Torribex.CTools.Brres.ObjModel {
               // Each argument has the form v/vt/vn, and parts are checked by position. An empty
               // middle part, as in "1//2", is skipped, so the normal is still checked against
               // normalCount.
-              foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModeObjCommand.Slash, System.StringSplitOptions.None)) {
+              foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModelObjCommand.Slash, System.StringSplitOptions.None)) {
                 if (position == 0) {
                   limit = vertexCount;
                 } else if (position == 1) {
@@ -285,7 +285,7 @@ namespace Torribex.CTools.Brres.ObjModel {
               // checked like a face vertex.
               if (position > 3) {
                 component = 0;
-                foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModeObjCommand.Slash, System.StringSplitOptions.None)) {
+                foreach (var part in argument.Split(Torribex.CTools.Brres.ObjModel.ModelObjCommand.Slash, System.StringSplitOptions.None)) {
                   if (component == 0) {
                     limit = vertexCount;
                   } else if (component == 1) {

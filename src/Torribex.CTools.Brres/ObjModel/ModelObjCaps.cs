@@ -137,7 +137,7 @@ namespace Torribex.CTools.Brres.ObjModel {
         /// raise no error.
         /// </summary>
         public ModelObjCaps(ModelObj model) {
-            foreach (ModeObjCommand command in model.Data) {
+            foreach (ModelObjCommand command in model.Data) {
                 switch (command.Instruction) {
                     case ModelObjInstruction.call: { RequiresCall = true; break; }
                     case ModelObjInstruction.scmp: { RequiresScmp = true; break; }
@@ -158,12 +158,12 @@ namespace Torribex.CTools.Brres.ObjModel {
                         // starting at 1. Index 4 or 5 gives (4 + 2) / 2 = 3. An unmatched name gives
                         // -1, and (-1 + 2) / 2 = 0, none, which sets no flag. IndexOf compares names
                         // case-sensitively.
-                        switch ((ModeObjCstype)((Array.IndexOf(ModeObjCommand.CsTypes, info) + 2) / 2)) {
-                            case ModeObjCstype.bezier: { RequiresCstypeBezier = true; break; }
-                            case ModeObjCstype.bmatrix: { RequiresCstypeBmatrix = true; break; }
-                            case ModeObjCstype.bspline: { RequiresCstypeBspline = true; break; }
-                            case ModeObjCstype.cardinal: { RequiresCstypeCardinal = true; break; }
-                            case ModeObjCstype.taylor: { RequiresCstypeTaylor = true; break; }
+                        switch ((ModelObjCstype)((Array.IndexOf(ModelObjCommand.CsTypes, info) + 2) / 2)) {
+                            case ModelObjCstype.bezier: { RequiresCstypeBezier = true; break; }
+                            case ModelObjCstype.bmatrix: { RequiresCstypeBmatrix = true; break; }
+                            case ModelObjCstype.bspline: { RequiresCstypeBspline = true; break; }
+                            case ModelObjCstype.cardinal: { RequiresCstypeCardinal = true; break; }
+                            case ModelObjCstype.taylor: { RequiresCstypeTaylor = true; break; }
                         }
                         break;
                     }

@@ -1,7 +1,7 @@
 namespace Torribex.CTools.Brres.ObjModel
 {
 	/// <summary>
-	/// The commands of an .obj file, numbered one past their place in ModeObjCommand.Commands; unknown is a name that is not a command.
+	/// The commands of an .obj file, numbered one past their place in ModelObjCommand.Commands; unknown is a name that is not a command.
 	/// </summary>
 	public enum ModelObjInstruction
 	{

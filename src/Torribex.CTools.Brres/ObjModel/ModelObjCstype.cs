@@ -3,7 +3,7 @@ namespace Torribex.CTools.Brres.ObjModel
 	/// <summary>
 	/// The curve and surface types of the cstype command.
 	/// </summary>
-	public enum ModeObjCstype
+	public enum ModelObjCstype
 	{
 		none,
 		bmatrix,

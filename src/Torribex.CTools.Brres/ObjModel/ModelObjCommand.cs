@@ -7,7 +7,7 @@ namespace Torribex.CTools.Brres.ObjModel
 	/// <summary>
 	/// A single Command in the Wavefront MOD definition file format.
 	/// </summary>
-	public class ModeObjCommand
+	public class ModelObjCommand
 	{
 		/// <summary>
 		/// Identifier for comments.
@@ -134,7 +134,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		/// <summary>
 		/// Create an empty command.
 		/// </summary>
-		public ModeObjCommand()
+		public ModelObjCommand()
 		{
 			Name = "";
 			ArgumentString = "";
@@ -144,7 +144,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		/// Creates a command from a line.
 		/// </summary>
 		/// <param name="line">"Name arguments".</param>
-		public ModeObjCommand( string line )
+		public ModelObjCommand( string line )
 		{
 			string name;
 			string arguments;
@@ -749,11 +749,11 @@ namespace Torribex.CTools.Brres.ObjModel
 		}
 		
 		/// <summary>
-		/// Converts raw MOD data into a <see cref="ModeObjCommand"/> collection.
+		/// Converts raw MOD data into a <see cref="ModelObjCommand"/> collection.
 		/// </summary>
 		/// <param name="text">The contents of a MOD file as a string.</param>
 		/// <returns>Commands by line.</returns>
-		public static ModeObjCommand[] Dissasemble( string text )
+		public static ModelObjCommand[] Dissasemble( string text )
 		{
 			Collection< string > lines = new Collection< string >();
 			
@@ -781,18 +781,18 @@ namespace Torribex.CTools.Brres.ObjModel
 			
 			// Each entry becomes one command, including lines that are empty after comment
 			// removal, which produce an empty name.
-			ModeObjCommand[] commands = new ModeObjCommand[ lines.Count ];
+			ModelObjCommand[] commands = new ModelObjCommand[ lines.Count ];
 			
 			for ( int i = 0; i < lines.Count; i++ )
 			{
-				commands[ i ] = new ModeObjCommand( lines[ i ] );
+				commands[ i ] = new ModelObjCommand( lines[ i ] );
 			}
 			
 			return commands;
 		}
 		
 		/// <summary>
-		/// Converts the <see cref="ModeObjCommand"/> to a string.
+		/// Converts the <see cref="ModelObjCommand"/> to a string.
 		/// </summary>
 		/// <returns>A string in a "NAME arguments" format.</returns>
 		public override string ToString()
