@@ -1,3 +1,7 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Globalization;
+
 namespace Torribex.CTools.Brres.ObjModel
 {
 	/// <summary>
@@ -90,7 +94,7 @@ namespace Torribex.CTools.Brres.ObjModel
 			{
 				// An unknown name gives IndexOf -1, which becomes enum value 0, so callers can
 				// tell unknown commands apart from every listed one.
-				return (MaterialMtlInstruction)(1 + System.Array.IndexOf<string>(MaterialMtlCommand.Commands, this.Name.ToLower()));
+				return (MaterialMtlInstruction)(1 + Array.IndexOf<string>(Commands, this.Name.ToLower()));
 			}
 			set
 			{
@@ -102,13 +106,13 @@ namespace Torribex.CTools.Brres.ObjModel
 
 		public string Name { get; set; }
 
-		public System.Collections.ObjectModel.ReadOnlyCollection<string> Arguments
+		public ReadOnlyCollection<string> Arguments
 		{
 			get
 			{
 				// The argument text is split again on every access, on spaces and tabs, with empty
 				// pieces dropped; "1  0.5" gives two arguments.
-				return new System.Collections.ObjectModel.ReadOnlyCollection<string>(this.ArgumentString.Split(MaterialMtlCommand.WhiteSpace, System.StringSplitOptions.RemoveEmptyEntries));
+				return new ReadOnlyCollection<string>(this.ArgumentString.Split(WhiteSpace, StringSplitOptions.RemoveEmptyEntries));
 			}
 		}
 
@@ -126,7 +130,7 @@ namespace Torribex.CTools.Brres.ObjModel
 			{
 				string name;
 				string argumentString;
-				MaterialMtlCommand.FromLine(value, out name, out argumentString);
+				FromLine(value, out name, out argumentString);
 
 				this.Name = name;
 				this.ArgumentString = argumentString;
@@ -137,7 +141,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		{
 			get
 			{
-				return System.Array.IndexOf<string>(MaterialMtlCommand.Commands, this.Name.ToLower()) != -1;
+				return Array.IndexOf<string>(Commands, this.Name.ToLower()) != -1;
 			}
 		}
 
@@ -150,7 +154,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		{
 			string name;
 			string argumentString;
-			MaterialMtlCommand.FromLine(line, out name, out argumentString);
+			FromLine(line, out name, out argumentString);
 
 			this.Name = name;
 			this.ArgumentString = argumentString;
@@ -161,8 +165,8 @@ namespace Torribex.CTools.Brres.ObjModel
 		/// </summary>
 		private static void FromLine(string line, out string Name, out string ArgumentString)
 		{
-			line = MaterialMtlCommand.CleanLine(line);
-			int index = line.IndexOfAny(MaterialMtlCommand.WhiteSpace);
+			line = CleanLine(line);
+			int index = line.IndexOfAny(WhiteSpace);
 			if(index == -1)
 			{
 				index = line.Length;
@@ -179,13 +183,13 @@ namespace Torribex.CTools.Brres.ObjModel
 		}
 		private static string CleanLine(string line)
 		{
-			for(int i = 0; i < MaterialMtlCommand.NewLine.Length; i++)
+			for(int i = 0; i < NewLine.Length; i++)
 			{
-				line = line.Replace(MaterialMtlCommand.NewLine[i], "");
+				line = line.Replace(NewLine[i], "");
 			}
 			// Everything from the first '#' on is dropped; a line that starts with '#' becomes
 			// empty.
-			line = line.Split(MaterialMtlCommand.Comment)[0];
+			line = line.Split(Comment)[0];
 			line = line.Trim();
 			return line;
 		}
@@ -195,7 +199,7 @@ namespace Torribex.CTools.Brres.ObjModel
 		/// </summary>
 		public bool IsArgumentsValid()
 		{
-			System.Collections.ObjectModel.ReadOnlyCollection<string> arguments = this.Arguments;
+			ReadOnlyCollection<string> arguments = this.Arguments;
 			switch(this.Instruction)
 			{
 			case MaterialMtlInstruction.newmtl:
@@ -213,29 +217,29 @@ namespace Torribex.CTools.Brres.ObjModel
 				}
 				if(arguments[0] == "spectral")
 				{
-					return (arguments.Count == 2 || arguments.Count == 3) && (arguments.Count == 2 || MaterialMtlCommand.IsFloat(arguments[2]));
+					return (arguments.Count == 2 || arguments.Count == 3) && (arguments.Count == 2 || IsFloat(arguments[2]));
 				}
 				else
 				{
 					if(arguments[0] == "xyz")
 					{
-						return (arguments.Count == 2 || arguments.Count == 4) && MaterialMtlCommand.AllFloats(arguments, 1);
+						return (arguments.Count == 2 || arguments.Count == 4) && AllFloats(arguments, 1);
 					}
-					return (arguments.Count == 1 || arguments.Count == 3) && MaterialMtlCommand.AllFloats(arguments);
+					return (arguments.Count == 1 || arguments.Count == 3) && AllFloats(arguments);
 				}
 			case MaterialMtlInstruction.illum:
-				return arguments.Count == 1 && MaterialMtlCommand.IsInteger(arguments[0]);
+				return arguments.Count == 1 && IsInteger(arguments[0]);
 			case MaterialMtlInstruction.d:
 			case MaterialMtlInstruction.tr:
 				// Accepts a single float, or "-halo" followed by a float; the last argument is
 				// always the value.
-				return (arguments.Count == 1 || arguments.Count == 2) && (arguments.Count != 2 || !(arguments[0] != "-halo")) && MaterialMtlCommand.IsFloat(arguments[arguments.Count - 1]);
+				return (arguments.Count == 1 || arguments.Count == 2) && (arguments.Count != 2 || arguments[0] == "-halo") && IsFloat(arguments[arguments.Count - 1]);
 			case MaterialMtlInstruction.Ns:
-				return arguments.Count == 1 && MaterialMtlCommand.IsFloat(arguments[0]);
+				return arguments.Count == 1 && IsFloat(arguments[0]);
 			case MaterialMtlInstruction.sharpness:
-				return arguments.Count == 1 && MaterialMtlCommand.IsInteger(arguments[0]);
+				return arguments.Count == 1 && IsInteger(arguments[0]);
 			case MaterialMtlInstruction.Ni:
-				return arguments.Count == 1 && MaterialMtlCommand.IsFloat(arguments[0]);
+				return arguments.Count == 1 && IsFloat(arguments[0]);
 			case MaterialMtlInstruction.map_Ka:
 			case MaterialMtlInstruction.map_Kd:
 			case MaterialMtlInstruction.map_Ks:
@@ -244,18 +248,18 @@ namespace Torribex.CTools.Brres.ObjModel
 				{
 					return false;
 				}
-				int num;
+				int lastValue;
 				// The last argument is the texture file name, so option parsing stops before it.
 				// Each option first checks that its values plus the file name are still present;
 				// "-mm base gain file" needs Count - i >= 4.
-				for(int i = 0; i < arguments.Count - 1; i = num + 1)
+				for(int i = 0; i < arguments.Count - 1; i = lastValue + 1)
 				{
 					if(!arguments[i].StartsWith("-"))
 					{
 						break;
 					}
-					MaterialMtlTextureOptions materialMtlTextureOptions = (MaterialMtlTextureOptions)(1 + System.Array.IndexOf<string>(MaterialMtlCommand.TextureOptions, arguments[i]));
-					switch(materialMtlTextureOptions)
+					MaterialMtlTextureOptions option = (MaterialMtlTextureOptions)(1 + Array.IndexOf<string>(TextureOptions, arguments[i]));
+					switch(option)
 					{
 					case MaterialMtlTextureOptions.blendu:
 					case MaterialMtlTextureOptions.blendv:
@@ -269,9 +273,9 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						// Setting num to the last value consumed lets the loop step of num + 1
+						// Setting lastValue to the last value consumed lets the loop step of lastValue + 1
 						// land on the next option.
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.boost:
 					case MaterialMtlTextureOptions.texres:
@@ -279,22 +283,22 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.IsFloat(arguments[i + 1]))
+						if(!IsFloat(arguments[i + 1]))
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.mm:
 						if(arguments.Count - i < 4)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 2))
+						if(!AllFloats(arguments, i + 1, 2))
 						{
 							return false;
 						}
-						num = i + 2;
+						lastValue = i + 2;
 						continue;
 					case MaterialMtlTextureOptions.o:
 					case MaterialMtlTextureOptions.s:
@@ -303,11 +307,11 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 3))
+						if(!AllFloats(arguments, i + 1, 3))
 						{
 							return false;
 						}
-						num = i + 3;
+						lastValue = i + 3;
 						continue;
 					}
 					// An option that is not accepted for this command makes the whole line
@@ -327,15 +331,15 @@ namespace Torribex.CTools.Brres.ObjModel
 				{
 					return false;
 				}
-				int num;
-				for(int i = 0; i < arguments.Count - 1; i = num + 1)
+				int lastValue;
+				for(int i = 0; i < arguments.Count - 1; i = lastValue + 1)
 				{
 					if(!arguments[i].StartsWith("-"))
 					{
 						break;
 					}
-					MaterialMtlTextureOptions materialMtlTextureOptions = (MaterialMtlTextureOptions)(1 + System.Array.IndexOf<string>(MaterialMtlCommand.TextureOptions, arguments[i]));
-					switch(materialMtlTextureOptions)
+					MaterialMtlTextureOptions option = (MaterialMtlTextureOptions)(1 + Array.IndexOf<string>(TextureOptions, arguments[i]));
+					switch(option)
 					{
 					case MaterialMtlTextureOptions.blendu:
 					case MaterialMtlTextureOptions.blendv:
@@ -348,29 +352,29 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.imfchan:
 						if(arguments.Count - i < 3)
 						{
 							return false;
 						}
-						if(System.Array.IndexOf<string>(MaterialMtlCommand.Channels, arguments[i + 1]) == -1)
+						if(Array.IndexOf<string>(Channels, arguments[i + 1]) == -1)
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.mm:
 						if(arguments.Count - i < 4)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 2))
+						if(!AllFloats(arguments, i + 1, 2))
 						{
 							return false;
 						}
-						num = i + 2;
+						lastValue = i + 2;
 						continue;
 					case MaterialMtlTextureOptions.o:
 					case MaterialMtlTextureOptions.s:
@@ -379,22 +383,22 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 3))
+						if(!AllFloats(arguments, i + 1, 3))
 						{
 							return false;
 						}
-						num = i + 3;
+						lastValue = i + 3;
 						continue;
 					case MaterialMtlTextureOptions.texres:
 						if(arguments.Count - i < 3)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.IsFloat(arguments[i + 1]))
+						if(!IsFloat(arguments[i + 1]))
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					}
 					return false;
@@ -410,15 +414,15 @@ namespace Torribex.CTools.Brres.ObjModel
 				{
 					return false;
 				}
-				int num;
-				for(int i = 0; i < arguments.Count - 1; i = num + 1)
+				int lastValue;
+				for(int i = 0; i < arguments.Count - 1; i = lastValue + 1)
 				{
 					if(!arguments[i].StartsWith("-"))
 					{
 						break;
 					}
-					MaterialMtlTextureOptions materialMtlTextureOptions = (MaterialMtlTextureOptions)(1 + System.Array.IndexOf<string>(MaterialMtlCommand.TextureOptions, arguments[i]));
-					switch(materialMtlTextureOptions)
+					MaterialMtlTextureOptions option = (MaterialMtlTextureOptions)(1 + Array.IndexOf<string>(TextureOptions, arguments[i]));
+					switch(option)
 					{
 					case MaterialMtlTextureOptions.blendu:
 					case MaterialMtlTextureOptions.blendv:
@@ -431,29 +435,29 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.imfchan:
 						if(arguments.Count - i < 3)
 						{
 							return false;
 						}
-						if(System.Array.IndexOf<string>(MaterialMtlCommand.Channels, arguments[i + 1]) == -1)
+						if(Array.IndexOf<string>(Channels, arguments[i + 1]) == -1)
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.mm:
 						if(arguments.Count - i < 4)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 2))
+						if(!AllFloats(arguments, i + 1, 2))
 						{
 							return false;
 						}
-						num = i + 2;
+						lastValue = i + 2;
 						continue;
 					case MaterialMtlTextureOptions.o:
 					case MaterialMtlTextureOptions.s:
@@ -462,11 +466,11 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 3))
+						if(!AllFloats(arguments, i + 1, 3))
 						{
 							return false;
 						}
-						num = i + 3;
+						lastValue = i + 3;
 						continue;
 					case MaterialMtlTextureOptions.bm:
 					case MaterialMtlTextureOptions.texres:
@@ -474,11 +478,11 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.IsFloat(arguments[i + 1]))
+						if(!IsFloat(arguments[i + 1]))
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					}
 					return false;
@@ -497,31 +501,31 @@ namespace Torribex.CTools.Brres.ObjModel
 				{
 					return false;
 				}
-				if(System.Array.IndexOf<string>(MaterialMtlCommand.ReflectionType, arguments[1]) == -1)
+				if(Array.IndexOf<string>(ReflectionType, arguments[1]) == -1)
 				{
 					return false;
 				}
-				int num;
+				int lastValue;
 				// Option parsing starts after the two "-type" arguments.
-				for(int i = 2; i < arguments.Count - 1; i = num + 1)
+				for(int i = 2; i < arguments.Count - 1; i = lastValue + 1)
 				{
 					if(!arguments[i].StartsWith("-"))
 					{
 						break;
 					}
-					MaterialMtlTextureOptions materialMtlTextureOptions = (MaterialMtlTextureOptions)(1 + System.Array.IndexOf<string>(MaterialMtlCommand.TextureOptions, arguments[i]));
-					switch(materialMtlTextureOptions)
+					MaterialMtlTextureOptions option = (MaterialMtlTextureOptions)(1 + Array.IndexOf<string>(TextureOptions, arguments[i]));
+					switch(option)
 					{
 					case MaterialMtlTextureOptions.texres:
 						if(arguments.Count - i < 3)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.IsFloat(arguments[i + 1]))
+						if(!IsFloat(arguments[i + 1]))
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.blendu:
 					case MaterialMtlTextureOptions.blendv:
@@ -535,18 +539,18 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						num = i + 1;
+						lastValue = i + 1;
 						continue;
 					case MaterialMtlTextureOptions.mm:
 						if(arguments.Count - i < 4)
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 2))
+						if(!AllFloats(arguments, i + 1, 2))
 						{
 							return false;
 						}
-						num = i + 2;
+						lastValue = i + 2;
 						continue;
 					case MaterialMtlTextureOptions.o:
 					case MaterialMtlTextureOptions.s:
@@ -555,11 +559,11 @@ namespace Torribex.CTools.Brres.ObjModel
 						{
 							return false;
 						}
-						if(!MaterialMtlCommand.AllFloats(arguments, i + 1, 3))
+						if(!AllFloats(arguments, i + 1, 3))
 						{
 							return false;
 						}
-						num = i + 3;
+						lastValue = i + 3;
 						continue;
 					}
 					return false;
@@ -572,24 +576,24 @@ namespace Torribex.CTools.Brres.ObjModel
 		}
 		private static bool IsInteger(string value)
 		{
-			int num;
+			int parsedInteger;
 			// Tries the invariant culture first, then the current culture, so "0,5" also passes
 			// where the comma is the decimal separator.
-			return int.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out num) || int.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out num);
+			return int.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out parsedInteger) || int.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out parsedInteger);
 		}
-		private static bool AllIntegers(System.Collections.ObjectModel.ReadOnlyCollection<string> values)
+		private static bool AllIntegers(ReadOnlyCollection<string> values)
 		{
-			return MaterialMtlCommand.AllIntegers(values, 0, values.Count);
+			return AllIntegers(values, 0, values.Count);
 		}
-		private static bool AllIntegers(System.Collections.ObjectModel.ReadOnlyCollection<string> values, int offset)
+		private static bool AllIntegers(ReadOnlyCollection<string> values, int offset)
 		{
-			return MaterialMtlCommand.AllIntegers(values, offset, values.Count);
+			return AllIntegers(values, offset, values.Count);
 		}
-		private static bool AllIntegers(System.Collections.ObjectModel.ReadOnlyCollection<string> values, int offset, int count)
+		private static bool AllIntegers(ReadOnlyCollection<string> values, int offset, int count)
 		{
 			for(int i = offset; i < count; i++)
 			{
-				if(!MaterialMtlCommand.IsInteger(values[i]))
+				if(!IsInteger(values[i]))
 				{
 					return false;
 				}
@@ -598,24 +602,24 @@ namespace Torribex.CTools.Brres.ObjModel
 		}
 		private static bool IsFloat(string value)
 		{
-			float num;
+			float parsedFloat;
 			// Same two-culture rule as IsInteger.
-			return float.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out num) || float.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out num);
+			return float.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out parsedFloat) || float.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out parsedFloat);
 		}
-		private static bool AllFloats(System.Collections.ObjectModel.ReadOnlyCollection<string> values)
+		private static bool AllFloats(ReadOnlyCollection<string> values)
 		{
-			return MaterialMtlCommand.AllFloats(values, 0, values.Count);
+			return AllFloats(values, 0, values.Count);
 		}
-		private static bool AllFloats(System.Collections.ObjectModel.ReadOnlyCollection<string> values, int offset)
+		private static bool AllFloats(ReadOnlyCollection<string> values, int offset)
 		{
 			// Checks from offset to the end; the count is what is left after the offset.
-			return MaterialMtlCommand.AllFloats(values, offset, values.Count - offset);
+			return AllFloats(values, offset, values.Count - offset);
 		}
-		private static bool AllFloats(System.Collections.ObjectModel.ReadOnlyCollection<string> values, int offset, int count)
+		private static bool AllFloats(ReadOnlyCollection<string> values, int offset, int count)
 		{
 			for(int i = offset; i < offset + count; i++)
 			{
-				if(!MaterialMtlCommand.IsFloat(values[i]))
+				if(!IsFloat(values[i]))
 				{
 					return false;
 				}
@@ -627,20 +631,18 @@ namespace Torribex.CTools.Brres.ObjModel
 			// Splitting on "\n" and "\r" separately, with empty entries removed, handles CRLF and
 			// drops blank lines. A line of only spaces or a comment still becomes a command with
 			// an empty name.
-			string[] array = text.Split(MaterialMtlCommand.NewLine, System.StringSplitOptions.RemoveEmptyEntries);
-			System.Collections.ObjectModel.Collection<string> collection = new System.Collections.ObjectModel.Collection<string>();
-			string[] array2 = array;
-			for(int i = 0; i < array2.Length; i++)
+			string[] rawLines = text.Split(NewLine, StringSplitOptions.RemoveEmptyEntries);
+			Collection<string> lines = new Collection<string>();
+			for(int i = 0; i < rawLines.Length; i++)
 			{
-				string item = array2[i];
-				collection.Add(item);
+				lines.Add(rawLines[i]);
 			}
-			MaterialMtlCommand[] array3 = new MaterialMtlCommand[collection.Count];
-			for(int j = 0; j < collection.Count; j++)
+			MaterialMtlCommand[] commands = new MaterialMtlCommand[lines.Count];
+			for(int j = 0; j < lines.Count; j++)
 			{
-				array3[j] = new MaterialMtlCommand(collection[j]);
+				commands[j] = new MaterialMtlCommand(lines[j]);
 			}
-			return array3;
+			return commands;
 		}
 		public override string ToString()
 		{

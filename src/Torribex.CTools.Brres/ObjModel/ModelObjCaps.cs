@@ -149,16 +149,16 @@ namespace Torribex.CTools.Brres.ObjModel {
                     case ModelObjInstruction.vp: { RequiresVp = true; break; }
                     case ModelObjInstruction.cstype: {
                         RequiresCstype = true;
-                        String info = command.ArgumentString;
+                        String cstypeName = command.ArgumentString;
                         // The "rat" prefix is matched case-insensitively and removed, so rational
                         // and plain forms of a type set the same flag. The remaining name is
                         // trimmed only when a prefix was removed.
-                        if (info.StartsWith("rat", StringComparison.OrdinalIgnoreCase)) info = info.Substring(3).Trim();
+                        if (cstypeName.StartsWith("rat", StringComparison.OrdinalIgnoreCase)) cstypeName = cstypeName.Substring(3).Trim();
                         // The division treats CsTypes as two entries per type, with enum values
                         // starting at 1. Index 4 or 5 gives (4 + 2) / 2 = 3. An unmatched name gives
                         // -1, and (-1 + 2) / 2 = 0, none, which sets no flag. IndexOf compares names
                         // case-sensitively.
-                        switch ((ModelObjCstype)((Array.IndexOf(ModelObjCommand.CsTypes, info) + 2) / 2)) {
+                        switch ((ModelObjCstype)((Array.IndexOf(ModelObjCommand.CsTypes, cstypeName) + 2) / 2)) {
                             case ModelObjCstype.bezier: { RequiresCstypeBezier = true; break; }
                             case ModelObjCstype.bmatrix: { RequiresCstypeBmatrix = true; break; }
                             case ModelObjCstype.bspline: { RequiresCstypeBspline = true; break; }
