@@ -26,7 +26,7 @@ namespace Torribex.CTools.Brres {
 
         public Mdl0Uv(EndianBinaryReader reader, Mdl0UvGroup group) {
             switch (group.Type) {
-                case 0x0: {
+                case (int)Mdl0VertexFormat.UnsignedByte: {
                     // With divisor 8, a byte of 128 reads as 0.5, and unsigned bytes only reach
                     // 255/256.
                     U = reader.ReadByte() / (Single)Math.Pow(2.0, group.Divisor);
@@ -34,7 +34,7 @@ namespace Torribex.CTools.Brres {
                     break;
                 }
 
-                case 0x1: {
+                case (int)Mdl0VertexFormat.SignedByte: {
                     // Signed types allow negative coordinates. For example, -64 with divisor 7
                     // reads as -0.5.
                     U = reader.ReadSByte() / (Single)Math.Pow(2.0, group.Divisor);
@@ -42,20 +42,20 @@ namespace Torribex.CTools.Brres {
                     break;
                 }
 
-                case 0x2: {
+                case (int)Mdl0VertexFormat.UnsignedShort: {
                     U = reader.ReadUInt16() / (Single)Math.Pow(2.0, group.Divisor);
                     V = reader.ReadUInt16() / (Single)Math.Pow(2.0, group.Divisor);
                     break;
                 }
 
-                case 0x3: {
+                case (int)Mdl0VertexFormat.SignedShort: {
                     // With divisor 14, a value of 16384 reads as 1.0.
                     U = reader.ReadInt16() / (Single)Math.Pow(2.0, group.Divisor);
                     V = reader.ReadInt16() / (Single)Math.Pow(2.0, group.Divisor);
                     break;
                 }
 
-                case 0x4: {
+                case (int)Mdl0VertexFormat.Float: {
                     // Floats are read as stored, and the divisor takes no part.
                     U = reader.ReadSingle();
                     V = reader.ReadSingle();
@@ -74,31 +74,31 @@ namespace Torribex.CTools.Brres {
         /// </summary>
         public Mdl0Uv(EndianBinaryReader reader, Int32 type, Int32 divisor) {
             switch (type) {
-                case 0x0: {
+                case (int)Mdl0VertexFormat.UnsignedByte: {
                     U = reader.ReadByte() / (Single)Math.Pow(2.0, divisor);
                     V = reader.ReadByte() / (Single)Math.Pow(2.0, divisor);
                     break;
                 }
 
-                case 0x1: {
+                case (int)Mdl0VertexFormat.SignedByte: {
                     U = reader.ReadSByte() / (Single)Math.Pow(2.0, divisor);
                     V = reader.ReadSByte() / (Single)Math.Pow(2.0, divisor);
                     break;
                 }
 
-                case 0x2: {
+                case (int)Mdl0VertexFormat.UnsignedShort: {
                     U = reader.ReadUInt16() / (Single)Math.Pow(2.0, divisor);
                     V = reader.ReadUInt16() / (Single)Math.Pow(2.0, divisor);
                     break;
                 }
 
-                case 0x3: {
+                case (int)Mdl0VertexFormat.SignedShort: {
                     U = reader.ReadInt16() / (Single)Math.Pow(2.0, divisor);
                     V = reader.ReadInt16() / (Single)Math.Pow(2.0, divisor);
                     break;
                 }
 
-                case 0x4: {
+                case (int)Mdl0VertexFormat.Float: {
                     U = reader.ReadSingle();
                     V = reader.ReadSingle();
                     break;
@@ -116,31 +116,31 @@ namespace Torribex.CTools.Brres {
         /// </summary>
         public void Write(EndianBinaryWriter writer, Mdl0UvGroup group) {
             switch (group.Type) {
-                case 0x0: {
+                case (int)Mdl0VertexFormat.UnsignedByte: {
                     writer.Write((Byte)(U * Math.Pow(2.0, group.Divisor)));
                     writer.Write((Byte)(V * Math.Pow(2.0, group.Divisor)));
                     break;
                 }
 
-                case 0x1: {
+                case (int)Mdl0VertexFormat.SignedByte: {
                     writer.Write((SByte)(U * Math.Pow(2.0, group.Divisor)));
                     writer.Write((SByte)(V * Math.Pow(2.0, group.Divisor)));
                     break;
                 }
 
-                case 0x2: {
+                case (int)Mdl0VertexFormat.UnsignedShort: {
                     writer.Write((UInt16)(U * Math.Pow(2.0, group.Divisor)));
                     writer.Write((UInt16)(V * Math.Pow(2.0, group.Divisor)));
                     break;
                 }
 
-                case 0x3: {
+                case (int)Mdl0VertexFormat.SignedShort: {
                     writer.Write((Int16)(U * Math.Pow(2.0, group.Divisor)));
                     writer.Write((Int16)(V * Math.Pow(2.0, group.Divisor)));
                     break;
                 }
 
-                case 0x4: {
+                case (int)Mdl0VertexFormat.Float: {
                     writer.Write(U);
                     writer.Write(V);
                     break;
