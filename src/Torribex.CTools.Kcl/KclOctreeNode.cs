@@ -39,13 +39,13 @@ namespace Torribex.CTools.Kcl
                 if (this.Leaf) { return 0; }
                 else
                 {
-                    int leafs;
-                    leafs = 1;
+                    int branches;
+                    branches = 1;
                     for (int i = 0; i < Nodes.Count; i++)
                     {
-                        leafs += Nodes[i].BranchCount;
+                        branches += Nodes[i].BranchCount;
                     }
-                    return leafs;
+                    return branches;
                 }
             }
         }
@@ -133,12 +133,12 @@ namespace Torribex.CTools.Kcl
                 {
                     if (reader.BaseStream.Position == reader.BaseStream.Length) { throw new InvalidDataException(); }
                     plane = reader.ReadUInt16();
-                    if (plane != (ushort)0)
+                    if (plane != 0)
                     {
                         this.Data.Add((ushort)(plane - 1));
                     }
                 }
-                while (plane != (ushort)0);
+                while (plane != 0);
             }
             else
             {
@@ -175,100 +175,93 @@ namespace Torribex.CTools.Kcl
 
         public void Write(ReportProgressDelegate progressHandler, EndianBinaryWriter writer)
         {
-            long goto1;
-            long goto2;
+            long nextBlockAddress;
+            long entryAddress;
 
-            goto1 = goto2 = writer.BaseStream.Position;
+            nextBlockAddress = entryAddress = writer.BaseStream.Position;
 
             Queue<KclOctreeNode> queue;
-            Collection<ushort> collection;
             queue = new Queue<KclOctreeNode>();
-            collection = new Collection<ushort>();
-            Queue<long> adr;
-            adr = new Queue<long>();
+            Queue<long> blockAddresses;
+            blockAddresses = new Queue<long>();
             for (int i = 0; i < this.Nodes.Count; i++)
             {
-                adr.Enqueue(goto1);
+                blockAddresses.Enqueue(nextBlockAddress);
                 queue.Enqueue(Nodes[i]);
             }
 
-            goto1 += this.Nodes.Count * 4;
+            nextBlockAddress += this.Nodes.Count * 4;
 
-            int prog;
+            int progress;
             int total;
-            prog = 0;
+            progress = 0;
             total = this.Nodes.Count;
 
             while (queue.Count > 0)
             {
-                KclOctreeNode n;
-                n = queue.Dequeue();
-                if (n.Leaf)
+                KclOctreeNode node;
+                node = queue.Dequeue();
+                if (node.Leaf)
                 {
-                    writer.Write((int)0);
-                    adr.Dequeue();
+                    writer.Write(0);
+                    blockAddresses.Dequeue();
                 }
                 else
                 {
-                    writer.Write((int)(goto1 - adr.Dequeue()));
+                    writer.Write((int)(nextBlockAddress - blockAddresses.Dequeue()));
 
-                    for (int i = 0; i < n.Nodes.Count; i++)
+                    for (int i = 0; i < node.Nodes.Count; i++)
                     {
-                        queue.Enqueue(n.Nodes[i]);
-                        adr.Enqueue(goto1);
+                        queue.Enqueue(node.Nodes[i]);
+                        blockAddresses.Enqueue(nextBlockAddress);
                         total++;
                     }
-                    goto1 += 4 * 8;
+                    nextBlockAddress += 4 * 8;
                 }
-                prog++;
-                progressHandler(10 + 45 * prog / total, Program.GetString("ProgressWritingOctree"));
+                progress++;
+                progressHandler(10 + 45 * progress / total, Program.GetString("ProgressWritingOctree"));
             }
-            goto1 = goto2;
-            writer.BaseStream.Seek(goto2, SeekOrigin.Begin);
+            nextBlockAddress = entryAddress;
+            writer.BaseStream.Seek(entryAddress, SeekOrigin.Begin);
             for (int i = 0; i < this.Nodes.Count; i++)
             {
-                adr.Enqueue(goto1);
+                blockAddresses.Enqueue(nextBlockAddress);
                 queue.Enqueue(Nodes[i]);
             }
-            goto1 += this.Nodes.Count * 4;
+            nextBlockAddress += this.Nodes.Count * 4;
 
-            prog = 0;
+            progress = 0;
 
             while (queue.Count > 0)
             {
-                goto2 = writer.BaseStream.Position;
-                KclOctreeNode n;
-                n = queue.Dequeue();
-                if (n.Leaf)
+                entryAddress = writer.BaseStream.Position;
+                KclOctreeNode node;
+                node = queue.Dequeue();
+                if (node.Leaf)
                 {
-                    writer.Write((int)(0x80000000L | writer.BaseStream.Length - adr.Dequeue() - 2));
+                    writer.Write((int)(0x80000000L | writer.BaseStream.Length - blockAddresses.Dequeue() - 2));
                     writer.BaseStream.Seek(0, SeekOrigin.End);
-                    for (int i = 0; i < n.Data.Count; i++)
+                    for (int i = 0; i < node.Data.Count; i++)
                     {
-                        writer.Write((ushort)(n.Data[i] + 1));
+                        writer.Write((ushort)(node.Data[i] + 1));
                     }
                     writer.Write((ushort)0);
-                    for (int i = 0; i < n.Data.Count; i++)
-                    {
-                        collection.Add((ushort)(n.Data[i] + 1));
-                    }
-                    collection.Add((ushort)0);
-                    writer.BaseStream.Seek(goto2 + 4, SeekOrigin.Begin);
+                    writer.BaseStream.Seek(entryAddress + 4, SeekOrigin.Begin);
                 }
                 else
                 {
-                    adr.Dequeue();
+                    blockAddresses.Dequeue();
                     writer.BaseStream.Seek(4, SeekOrigin.Current);
 
-                    for (int i = 0; i < n.Nodes.Count; i++)
+                    for (int i = 0; i < node.Nodes.Count; i++)
                     {
-                        queue.Enqueue(n.Nodes[i]);
-                        adr.Enqueue(goto1);
+                        queue.Enqueue(node.Nodes[i]);
+                        blockAddresses.Enqueue(nextBlockAddress);
                     }
-                    goto1 += 4 * 8;
+                    nextBlockAddress += 4 * 8;
                 }
-                prog++;
-                progressHandler(55 + 45 * prog / total, Program.GetString("ProgressWritingOctree"));
+                progress++;
+                progressHandler(55 + 45 * progress / total, Program.GetString("ProgressWritingOctree"));
             }
         }
 

@@ -93,7 +93,7 @@ namespace Torribex.CTools.Kcl
             return true;
         }
 
-        // Settiup
+        // Setup
 
         private void SetupForm()
         {
@@ -522,7 +522,7 @@ namespace Torribex.CTools.Kcl
                     if (typeForm.Mapping.ContainsKey(material))
                     {
                         // Gather detail.
-                        int temp;
+                        int index;
                         ImportedIndexedPoint point = null;
                         // Only the first three corners of each face are read. Later corners
                         // produce no plane.
@@ -542,28 +542,28 @@ namespace Torribex.CTools.Kcl
                                         // OBJ indices start at 1, so 5 means vertex 4. Negative
                                         // indices count back from the vertices read so far: -1
                                         // with 10 vertices gives 9.
-                                        if (int.TryParse(split[k], out temp))
+                                        if (int.TryParse(split[k], out index))
                                         {
-                                            if (temp > 0)
+                                            if (index > 0)
                                             {
-                                                point.Vertex = temp - 1;
+                                                point.Vertex = index - 1;
                                             }
                                             else
                                             {
-                                                point.Vertex = temp + vertices.Count;
+                                                point.Vertex = index + vertices.Count;
                                             }
                                         }
                                         break;
                                     case 2:
-                                        if (int.TryParse(split[k], out temp))
+                                        if (int.TryParse(split[k], out index))
                                         {
-                                            if (temp > 0)
+                                            if (index > 0)
                                             {
-                                                point.Normal = temp - 1;
+                                                point.Normal = index - 1;
                                             }
                                             else
                                             {
-                                                point.Normal = temp + normals.Count;
+                                                point.Normal = index + normals.Count;
                                             }
                                         }
                                         break;
@@ -585,15 +585,15 @@ namespace Torribex.CTools.Kcl
                                     if (point.Normal != -1)
                                     {
                                         // Calculate per polygon unit normal and triangle direction, do they point in the same direction.
-                                        Matrix3x1 aa = vertices[points[points.Count - 2].Vertex];
-                                        Matrix3x1 bb = vertices[points[points.Count - 1].Vertex];
-                                        Matrix3x1 cc = vertices[point.Vertex];
-                                        Matrix3x1 dd = normals[points[points.Count - 2].Normal];
+                                        Matrix3x1 corner0 = vertices[points[points.Count - 2].Vertex];
+                                        Matrix3x1 corner1 = vertices[points[points.Count - 1].Vertex];
+                                        Matrix3x1 corner2 = vertices[point.Vertex];
+                                        Matrix3x1 fileNormal = normals[points[points.Count - 2].Normal];
 
                                         // This compares the winding of corners 0, 1, 2 with the
                                         // file normal of corner 0. If they agree (positive dot
                                         // product), the order is swapped.
-                                        if ((bb - aa).Cross(cc - aa).Dot(dd) > 0)
+                                        if ((corner1 - corner0).Cross(corner2 - corner0).Dot(fileNormal) > 0)
                                         {
                                             points.Insert(points.Count - 1, point);
                                         }
@@ -633,10 +633,6 @@ namespace Torribex.CTools.Kcl
                     // Group and object names both select the mapping key for the faces that
                     // follow.
                     material = model.Data[i].ArgumentString;
-                }
-                else if (instr == ModelObjInstruction.usemtl)
-                {
-                    string materialName = model.Data[i].ArgumentString;
                 }
 
                 // Reports progress once every 4096 instructions (i & 0xFFF is zero when i is a
