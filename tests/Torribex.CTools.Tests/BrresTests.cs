@@ -96,7 +96,7 @@ namespace Torribex.CTools.Tests
 		private static byte[] Clr0Bytes()
 		{
 			return Bytes(
-				0x434C5230, 0x70, 3, -0x100,          // common header
+				Clr0Section.Tag, 0x70, 3, -0x100,     // common header
 				0x28, 0, 0x74, 0, 0x00010001, 0,      // CLR0 header, 1 frame, 1 entry
 				0x28, 1,                              // index group
 				unchecked((int)0xFFFF0000), 1, 0, 0,         // root entry
