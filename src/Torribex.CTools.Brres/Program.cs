@@ -3,7 +3,7 @@ using System.Resources;
 namespace Torribex.CTools.Brres
 {
     /// <summary>
-    /// The library's messages. It has no entry point: 002 is a library.
+    /// The library's messages. It has no entry point, as the BRRES library is not a program.
     /// </summary>
     static class Program
     {
